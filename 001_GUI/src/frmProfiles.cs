@@ -204,6 +204,7 @@ namespace GUI
         {
             frmProfilesEdit frm = new frmProfilesEdit();
             frm.ShowDialog();
+            frm.Dispose();
             LoadGridData();
         }
         private void LoadGridData()
@@ -227,6 +228,7 @@ namespace GUI
                     selectedProfile = insChameleonManager.GetProfile(dgvProfiles.Rows[e.RowIndex].Cells["clmnProfileName"].Value.ToString());
                     frmProfilesEdit frm = new frmProfilesEdit(selectedProfile);
                     frm.ShowDialog();
+                    frm.Dispose();
                     LoadGridData();
                 }
                 else if (e.ColumnIndex == 1)

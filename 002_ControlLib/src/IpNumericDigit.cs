@@ -62,15 +62,19 @@ namespace ControlLib
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
+            // Only digits are typed; other printable characters are dropped. Control characters
+            // such as backspace and Ctrl+C/V pass through.
             if (e.KeyChar >= '0' && e.KeyChar <= '9')
                 e.Handled = false;
+            else if (!char.IsControl(e.KeyChar))
+                e.Handled = true;
 
-            // Space moves to the next box.
+            // Space moves to the next box and is not typed.
             if (e.KeyChar == ' ')
             {
                 if (SelectNext_ != null)
                     SelectNext_();
-                e.Handled = false;
+                e.Handled = true;
             }
 
             // Character 8 is backspace. It only moves to the previous box when this box is already
