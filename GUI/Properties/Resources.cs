@@ -3,7 +3,7 @@ using System.Drawing;
 namespace GUI.Properties
 {
     /// <summary>
-    /// Images of the Edit and Delete grid columns, embedded in GUI.exe from 001_GUI/Resources.
+    /// Images of the Edit and Delete grid columns, embedded in GUI.exe from GUI/Resources.
     /// Both are blank (transparent) placeholders: the art is missing.
     /// </summary>
     internal class Resources
