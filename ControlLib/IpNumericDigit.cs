@@ -77,9 +77,8 @@ namespace ControlLib
                 e.Handled = true;
             }
 
-            // Character 8 is backspace. It only moves to the previous box when this box is already
-            // empty.
-            if (e.KeyChar == 8)
+            // Backspace only moves to the previous box when this box is already empty.
+            if (e.KeyChar == (char)Keys.Back)
             {
                 if (Text.Length == 0)
                     if (SelectPrevious_ != null)
@@ -91,10 +90,9 @@ namespace ControlLib
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // Key value 39 is the right arrow and 37 is the left arrow. Focus leaves the box only
-            // when the caret is at its edge, and going right also requires the value to pass the
-            // range check.
-            if (e.KeyValue == 39)
+            // Focus leaves the box only when the caret is at its edge, and going right also
+            // requires the value to pass the range check.
+            if (e.KeyCode == Keys.Right)
             {
                 if (SelectionStart == Text.Length)
                 {
@@ -105,7 +103,7 @@ namespace ControlLib
                     }
                 }
             }
-            else if (e.KeyValue == 37)
+            else if (e.KeyCode == Keys.Left)
             {
                 if (SelectionStart == 0)
                 {
