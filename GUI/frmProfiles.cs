@@ -223,9 +223,8 @@ namespace GUI
             {
                 if (e.ColumnIndex == 0)
                 {
-                    Profile selectedProfile = new Profile();
                     // The profile name in the row is used as the key for looking up the profile.
-                    selectedProfile = insChameleonManager.GetProfile(dgvProfiles.Rows[e.RowIndex].Cells["clmnProfileName"].Value.ToString());
+                    Profile selectedProfile = insChameleonManager.GetProfile(dgvProfiles.Rows[e.RowIndex].Cells["clmnProfileName"].Value.ToString());
                     frmProfilesEdit frm = new frmProfilesEdit(selectedProfile);
                     frm.ShowDialog();
                     frm.Dispose();

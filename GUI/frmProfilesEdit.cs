@@ -344,25 +344,25 @@ namespace GUI
         {
             string retVal = "";
 
-            if (!(txtProfileName.Text.Trim() != ""))
+            if (txtProfileName.Text.Trim() == "")
             {
                 retVal += "Profile Name can not be left blank\r\n";
             }
-            if (!(itbIpAddress.Text.Trim() != ""))
+            if (itbIpAddress.Text.Trim() == "")
             {
                 retVal += "Ip Address can not be left blank\r\n";
             }
-            if (!(itbSubnetMask.Text.Trim() != ""))
+            if (itbSubnetMask.Text.Trim() == "")
             {
                 retVal += "Subnet Mask can not be left blank\r\n";
             }
             if (chkEnableProxy.Checked)
             {
-                if (!(txtProxyAddress.Text.Trim() != ""))
+                if (txtProxyAddress.Text.Trim() == "")
                 {
                     retVal += "Proxy Address can not be left blank\r\n";
                 }
-                if (!(txtProxyPort.Text.Trim() != ""))
+                if (txtProxyPort.Text.Trim() == "")
                 {
                     retVal += "Proxy Port can not be left blank\r\n";
                 }
@@ -376,8 +376,7 @@ namespace GUI
         /// </summary>
         public void Save()
         {
-            string validationResult = "";
-            validationResult=ValidateProfile();
+            string validationResult = ValidateProfile();
             if (validationResult != "")
             {
                 MessageBox.Show(validationResult,"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
